@@ -6,6 +6,7 @@ using UnityEngine.SceneManagement;
 
 GameObject[] objects = Array.ConvertAll(args, name => new GameObject(name));
 new GameObject("Plugin Loader").AddComponent<DisableFogPostPlugin>();
+SceneManager.LoadScene("Menu");
 SceneManager.LoadScene("Level");
 MonoBehaviour.PassTime(25);
 foreach (GameObject o in objects)

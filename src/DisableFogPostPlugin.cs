@@ -39,6 +39,7 @@ namespace DisableFogPostMod
                 DisablePostFog();
             if (disableSphereFog.Value)
             {
+                StopAllCoroutines();
                 StartCoroutine(DisableSphereFogCoroutine());
             }
         }
@@ -59,7 +60,7 @@ namespace DisableFogPostMod
         }
 
         /// <summary>
-        /// Loops for the plugin's lifetime and rechecks every ten seconds. GameObject.Find only
+        /// Loops until the next scene load restarts it and rechecks every ten seconds. GameObject.Find only
         /// returns active objects, so once "Sphere Fog" is switched off, later passes find nothing
         /// and log the warning.
         /// </summary>

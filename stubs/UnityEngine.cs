@@ -39,10 +39,12 @@ namespace UnityEngine
 
     public class MonoBehaviour
     {
-        private static readonly List<(IEnumerator routine, float due)> waiting = new();
+        private static readonly List<(MonoBehaviour owner, IEnumerator routine, float due)> waiting = new();
         private static float time;
 
-        public void StartCoroutine(IEnumerator routine) => Resume(routine);
+        public void StartCoroutine(IEnumerator routine) => Resume(this, routine);
+
+        public void StopAllCoroutines() => waiting.RemoveAll(w => w.owner == this);
 
         // For the host: lets game time pass and resumes each coroutine whose wait is over.
         public static void PassTime(int seconds)
@@ -53,15 +55,15 @@ namespace UnityEngine
                 foreach (var entry in waiting.FindAll(w => w.due <= time))
                 {
                     waiting.Remove(entry);
-                    Resume(entry.routine);
+                    Resume(entry.owner, entry.routine);
                 }
             }
         }
 
-        private static void Resume(IEnumerator routine)
+        private static void Resume(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine.MoveNext())
-                waiting.Add((routine, time + ((WaitForSeconds)routine.Current).seconds));
+                waiting.Add((owner, routine, time + ((WaitForSeconds)routine.Current).seconds));
         }
     }
 }

@@ -69,7 +69,7 @@ namespace DisableFogPostMod
             while (true)
             {
                 GameObject sphereFog = GameObject.Find("Sphere Fog");
-                GameObject sphereFog2 = GameObject.Find("FogSphereSystem");
+                GameObject fogSphereSystem = GameObject.Find("FogSphereSystem");
                 if (sphereFog != null)
                 {
                     if (sphereFog.activeSelf)
@@ -77,8 +77,8 @@ namespace DisableFogPostMod
                         sphereFog.SetActive(false);
                         // "FogSphereSystem" is only switched off in the same pass that finds
                         // "Sphere Fog" still active.
-                        if (sphereFog2 != null)
-                            sphereFog2.SetActive(false);
+                        if (fogSphereSystem != null)
+                            fogSphereSystem.SetActive(false);
                         Log.LogInfo("you are not going to hurt no one anymore");
                     }
                 }
